@@ -84,7 +84,7 @@ public class GetHintManager : MonoBehaviour
         int coinNum = 300;
         Transform hint = spawnPool.Spawn("getHint");
         ItemBaseData.ItemBaseUnit item = gameManager.Instance._bdm._itemBaseData.GetItemBaseUnit(1);//Logic金币300
-        string numSprite = NumSpriteName(60);
+        string numSprite = NumSpriteName(coinNum);
         hint.GetComponent<GetHint>().SetData(
             "icon_coin_n07",
             numSprite, 2);

@@ -6,5 +6,3 @@ public enum HeroType { Tomato, Onion, Pumpkin, }
 /// è½¬ç›˜çš„ç±»å‹
 /// </summary>
 public enum TurnplateType { Item = 1, Gem, }
-//é’»çŸ³
-public enum GemType { Gray, Red, Orange, Yellow, Green, Cyan, Blue, Purple, }

@@ -10,6 +10,18 @@ public class pauseScreenContro : MonoBehaviour {
 	void Start()
 	{
 		UIEventListener.Get(btnGotoMainmenu).onClick = btnGotoMainmenuClick;
+		UIEventListener.Get(btnClosePauseScreen).onClick = btnClosePauseScreenClick;
+		UIEventListener.Get(btnCointine).onClick = btnCointineClick;
+	}
+
+	void btnClosePauseScreenClick(GameObject btn)
+	{
+		gameObject.SetActive(false);
+	}
+
+	void btnCointineClick(GameObject btn)
+	{
+		gameObject.SetActive(false);
 	}
 
 	void OnEnable()

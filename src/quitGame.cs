@@ -9,6 +9,8 @@ public class quitGame : MonoBehaviour {
 	void Start()
 	{
 		UIEventListener.Get(btnQuitGame).onClick = btnQuitGameClick;
+		UIEventListener.Get(btnClose).onClick = btnCloseClick;
+		UIEventListener.Get(btnContunie).onClick = btnContunieClick;
 	}
 
 	void btnCloseClick(GameObject btn)

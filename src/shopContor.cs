@@ -128,7 +128,7 @@ public class shopContor : MonoBehaviour {
             Dictionary<int, ShopBaseData.ShopGemUnit> gemsList = _bdm._shopBaseData.GetShopGemList();
             // The dictionary key is also the row index. singleGemsData uses that index to pick its
             // IAP type, so keys and the IapType enum must line up.
-            for (int i = 2; i < gemsList.Count; i++)
+            for (int i = 0; i < gemsList.Count; i++)
 			{
                 // Without third-party pay, packs priced above 30 are hidden.
                 if (!SwitchControl.Instance.bUse3rdPay && gemsList[i].RMB > 30.0f)
@@ -257,8 +257,7 @@ public class shopContor : MonoBehaviour {
 
         Dictionary<int, ShopBaseData.ShopCoinUnit> coinList = _bdm._shopBaseData.GetShopCoinList();
         singleCoinsData coinsData;
-        // Coin rows start at key 1.
-        for (int i = 1; i < coinList.Count; ++i)
+        for (int i = 0; i < coinList.Count; ++i)
         {
             GameObject obj = GameObject.Instantiate(singleCoins) as GameObject;
             obj.SetActive(true);

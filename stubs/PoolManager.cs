@@ -34,7 +34,7 @@ namespace PathologicalGames
             else
             {
                 instance = Instantiate(prefabs.First(p => p.name == prefabName));
-                instance.name = prefabName + (prefabOf.Count + 1).ToString("000");
+                instance.name = prefabName + (prefabOf.Values.Count(n => n == prefabName) + 1).ToString("000");
                 instance.parent = transform;
                 prefabOf[instance] = prefabName;
             }

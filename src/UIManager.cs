@@ -15,23 +15,23 @@ public class UIManager : MonoBehaviour
     public UILabel gemNum;
     public UILabel key1Num;
 
-    private DataManager _dataManager;
+    protected DataManager _dataManager;
 
     void Awake()
     {
         me = this;
     }
 
-    void Start()
+    protected virtual void Start()
     {
         _dataManager = SaveDataManager.Instance._dataManager;
         shop.UpdateUICoin += updateCoinsNumShow;
         shop.UpdateUIGem += updateGemsNumShow;
-        shop.UpdateUIProp_Key1 += updateKeyNumShow;
+        shop.UpdateUIProp_Key1 += updatePropsNumShow;
         shop.RewardMultiEvent += ShowRewardMulti;
         updateCoinsNumShow(false);
         updateGemsNumShow(false);
-        updateKeyNumShow(false);
+        updatePropsNumShow(false);
     }
 
     public void updateCoinsNumShow(bool bShakeNum)
@@ -44,7 +44,7 @@ public class UIManager : MonoBehaviour
         gemNum.text = _dataManager.gems.ToString();
     }
 
-    public void updateKeyNumShow(bool bShakeNum)
+    public virtual void updatePropsNumShow(bool bShakeNum)
     {
         key1Num.text = _dataManager.key1Num.ToString();
     }

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Main scene UI: what the slots scene's UI shows, and the skill counts too.
 /// </summary>

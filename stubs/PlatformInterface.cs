@@ -1,7 +1,8 @@
 // Stand-in for the native platform SDK (billing, ads, channel exit, Facebook, offer wall). It
 // answers through PlatformMessageHandle's registered instance, as the native side's messages do.
 // Billing answers unpaid, restore finds nothing, the offer wall pays nothing and no order is
-// pending: only a test's own call sets the fields that change that.
+// pending, so an order check sends nothing: only a test's own call sets the fields that change
+// that.
 using UnityEngine;
 
 public class PlatformInterface
@@ -55,8 +56,11 @@ public class PlatformInterface
 
     public void CheckOrder()
     {
-        bool found = pendingOrderIapType != (int)IAPManager.IapType.None;
-        PlatformMessageHandle.getInstance().checkNotify(found, pendingOrderIapType, 0, found ? "pending" : "no order");
+        if (pendingOrderIapType == (int)IAPManager.IapType.None)
+        {
+            return;
+        }
+        PlatformMessageHandle.getInstance().checkNotify(true, pendingOrderIapType, 0, "pending");
         pendingOrderIapType = (int)IAPManager.IapType.None;
     }
 

@@ -96,10 +96,10 @@ public class RuleTests
     }
 
     [Fact]
-    public void OrderCheck_NothingPendingFails_APaidOrderIsReportedButNotGrantedTwice()
+    public void OrderCheck_NothingPendingShowsNoTip_APaidOrderIsReportedButNotGrantedTwice()
     {
         Play.Load("main");
-        Assert.Equal(Words.Buyfail, Play.Tip);
+        Assert.Null(Play.Tip);
         IAPManager.IapType checkedType = IAPManager.IapType.None;
         IAPManager.Instance.onCherkOrderResult = type => checkedType = type;
         Play.Platform.pendingOrderIapType = (int)IAPManager.IapType.BuyGem_RMB5;

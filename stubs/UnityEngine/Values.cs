@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the value types and static services the game's
-// scripts call. Debug writes to the console; PlayerPrefs keep their values for the process.
+// scripts call. Debug writes to the console. PlayerPrefs are kept, as Unity keeps them on disk, in
+// PlayerPrefs.json beside the program: read at their first use, written by PlayerPrefs.Save.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -139,26 +140,45 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
+        static Dictionary<string, string> values;
+
+        static Dictionary<string, string> Values
+        {
+            get
+            {
+                if (values == null)
+                {
+                    values = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file))
+                        : new Dictionary<string, string>();
+                }
+                return values;
+            }
+        }
 
         public static string GetString(string key, string defaultValue)
         {
             string value;
-            return values.TryGetValue(key, out value) ? value : defaultValue;
+            return Values.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         public static void SetString(string key, string value)
         {
-            values[key] = value;
+            Values[key] = value;
         }
 
+        /// <summary>
+        /// Empties them; the file follows at the next Save.
+        /// </summary>
         public static void DeleteAll()
         {
-            values.Clear();
+            values = new Dictionary<string, string>();
         }
 
         public static void Save()
         {
+            File.WriteAllText(file, JsonSerializer.Serialize(Values, new JsonSerializerOptions { WriteIndented = true,
+                Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
         }
     }
 

@@ -1,6 +1,7 @@
 /// <summary>
 /// The player's saved data. Each Update/update method adds its argument to its value. Arrays with
-/// one entry per hero are indexed by HeroType, gemNum by GemType.
+/// one entry per hero are indexed by HeroType, gemNum by GemType. The daily counters belong to day,
+/// the local date in yyyy-MM-dd form.
 /// </summary>
 public class DataManager
 {
@@ -19,6 +20,7 @@ public class DataManager
     public int[] gemNum = new int[9];
     public int LastSceneIndex;
     public string gotoSceneName;
+    public string day;
 
     public void UpdateGemsNum(int num)
     {
@@ -58,6 +60,20 @@ public class DataManager
     public void UpdateAllLaBaNum(int heroType)
     {
         allLabaNum[heroType] += 1;
+    }
+
+    /// <summary>
+    /// On a day other than theirs, the daily counters start again and belong to today.
+    /// </summary>
+    public void StartDay(string today)
+    {
+        if (day != today)
+        {
+            dailyADRewardNum_shop = 0;
+            dailyBuyKeyCnt_shopKey = 5;
+            dailyGemNum = 0;
+            day = today;
+        }
     }
 
     /// <summary>

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Reads the saved DataManager from PlayerPrefs, or starts a new one, and writes it back on Save.
+/// Reads the saved DataManager from PlayerPrefs, or starts a new one, with the daily counters of
+/// today, and writes it back on Save.
 /// </summary>
 public class SaveDataManager
 {
@@ -26,6 +27,7 @@ public class SaveDataManager
     {
         string json = PlayerPrefs.GetString(SaveKey, string.Empty);
         _dataManager = json == string.Empty ? new DataManager() : JsonUtility.FromJson<DataManager>(json);
+        _dataManager.StartDay(System.DateTime.Now.ToString("yyyy-MM-dd"));
     }
 
     public void Save(HeroType hero)

@@ -156,6 +156,21 @@ public class RuleTests
     }
 
     [Fact]
+    public void DailyCounters_StartAgainOnANewDay_AndAreKeptOnTheSameDay()
+    {
+        Play.Load("main", save => { save.dailyADRewardNum_shop = 20; save.dailyBuyKeyCnt_shopKey = 0; save.dailyGemNum = 3; });
+        SaveDataManager.Instance.Save(HeroType.Tomato);
+        DataManager today = new SaveDataManager()._dataManager;
+        Assert.Equal(new[] { 20, 0, 3 }, new[] { today.dailyADRewardNum_shop, today.dailyBuyKeyCnt_shopKey, today.dailyGemNum });
+
+        Play.Data.day = System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+        SaveDataManager.Instance.Save(HeroType.Tomato);
+        DataManager nextDay = new SaveDataManager()._dataManager;
+        Assert.Equal(new[] { 0, 5, 0 }, new[] { nextDay.dailyADRewardNum_shop, nextDay.dailyBuyKeyCnt_shopKey, nextDay.dailyGemNum });
+        Assert.Equal(today.day, nextDay.day);
+    }
+
+    [Fact]
     public void Gems_SavedCountsLoad_OneCollectedFlies_AndSixDoNotMix()
     {
         Play.Load("main", save => save.gemNum[(int)GemType.Yellow] = 2);

@@ -69,16 +69,15 @@ public static class Scenes
     }
 
     /// <summary>
-    /// What both scenes hold: sound, tooltip, pause screen, quit dialog and the shop with its tabs
-    /// (gems open) and its row templates.
+    /// What both scenes hold: sound, pause screen, quit dialog, the shop with its tabs (gems open)
+    /// and its row templates, and the tooltip, whose to-shop button opens that shop.
     /// </summary>
     static shopContor BuildUI(Transform ui)
     {
         Add<SoundManager>("SoundManager", null);
-        Add<Tooltip>("Tooltip", ui);
         Add<pauseScreenContro>("pauseScreen", ui, null, false);
         Add<quitGame>("quitGame", ui, null, false);
-        return Add<shopContor>("shop", ui, s =>
+        shopContor shop = Add<shopContor>("shop", ui, s =>
         {
             s.singleGemsParent = Go("singleGemsParent", s.transform, true);
             s.singleCoinsParent = Go("singleCoinsParent", s.transform, false);
@@ -115,6 +114,8 @@ public static class Scenes
             }, false).gameObject;
             s.statusBar = Add<TweenScale>("statusBar", ui, null, false).gameObject;
         }, false);
+        Add<Tooltip>("Tooltip", ui, t => t.shop = shop);
+        return shop;
     }
 
     static OpenClose Tab(string name, GameObject panel)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The reward popup: grants the rewards it is handed and lists them.
+/// The reward popup: grants the rewards it is handed and lists them; a click hides it.
 /// </summary>
 public class RewardMulti : MonoBehaviour
 {
@@ -31,5 +31,10 @@ public class RewardMulti : MonoBehaviour
             gameObject.SetActive(true);
         }
         return this;
+    }
+
+    public void OnClick()
+    {
+        gameObject.SetActive(false);
     }
 }

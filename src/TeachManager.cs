@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shows each tutorial view once.
+/// Shows each tutorial view once; a click on the view hides it.
 /// </summary>
 public class TeachManager : MonoBehaviour
 {
@@ -16,6 +16,16 @@ public class TeachManager : MonoBehaviour
     void Awake()
     {
         me = this;
+    }
+
+    void Start()
+    {
+        UIEventListener.Get(teachView.gameObject).onClick = teachViewClick;
+    }
+
+    void teachViewClick(GameObject view)
+    {
+        view.SetActive(false);
     }
 
     public void ShowTeachView(TeachType_View type)

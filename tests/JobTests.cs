@@ -88,6 +88,8 @@ public class JobTests
         Assert.Equal(2, Play.Data.dailyADRewardNum_shop);
         Assert.True(Play.Find("rewardMulti").activeSelf);
         Assert.Equal("100", Play.Get<UILabel>("coinNum").text);
+        Play.Click("rewardMulti");
+        Assert.False(Play.Find("rewardMulti").activeSelf);
     }
 
     [Fact]

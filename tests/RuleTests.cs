@@ -123,7 +123,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void NotEnoughGems_ChargesNothingAndOffersTheShop()
+    public void NotEnoughGems_ChargesNothingAndOffersTheShopsGemTab_TheTipHides()
     {
         Play.Load("main", save => save.gems = 5);
         Play.OpenShop(shopContor.labelType.COIN);
@@ -131,6 +131,11 @@ public class RuleTests
         Play.Click("singleProp1", "OnButtonClicked");
         Assert.Equal(Words.NotEnoughGem, Play.Tip);
         Assert.True(Play.Get<Tooltip>("Tooltip").btnToShop.activeSelf);
+        Play.Click("btnToShop");
+        Assert.True(Play.Find("singleGemsParent").activeSelf);
+        Assert.False(Play.Find("singleCoinsParent").activeSelf);
+        Engine.Step(2.1f);
+        Assert.False(Play.Find("Tooltip").activeSelf);
         Assert.Equal(5, Play.Data.gems);
         Assert.Equal(0, Play.Data.coins + Play.Data.skill1Num);
         Play.Find("shop").SetActive(false);
@@ -184,6 +189,8 @@ public class RuleTests
         Assert.Equal(1, Play.Data.gemNum[(int)GemType.Red]);
         Assert.Equal(1, Play.Data.dailyGemNum);
         Assert.Equal("GetGem", Play.Get<TeachManager>("TeachManager").teachView.text);
+        Play.Click("teachView");
+        Assert.False(Play.Find("teachView").activeSelf);
 
         for (EItemSpVaule gem = EItemSpVaule.Gem2; gem <= EItemSpVaule.Gem6; gem++)
         {

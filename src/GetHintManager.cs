@@ -60,6 +60,7 @@ public class GetHintManager : MonoBehaviour
             t.PlayForward();
         }
 
+        CancelInvoke("HideComboReward");
         Invoke("HideComboReward", 1.5f);
     }
 

@@ -22,6 +22,7 @@ public class BuriedPoint
     public static void CollectBuyItem1Point(int index) { Collect(index); }
     public static void CollectUniqueItemBuyerPoint() { Collect(); }
     public static void CollecBuyKeyPoint(int index) { Collect(index); }
+    public static void CollecBuyKey1Point(int index) { Collect(index); }
     public static void CollectKeyBuyerPoint() { Collect(); }
     public static void CollectIAPPoint(int iapType) { Collect(iapType); }
     public static void CollectIAP1Point(int iapType) { Collect(iapType); }

@@ -490,7 +490,7 @@ public class shopContor : MonoBehaviour {
 
             if (bRMBPaySucceed)
             {
-                BuriedPoint.CollecBuyKeyPoint(ItemIndex - 5);
+                BuriedPoint.CollecBuyKey1Point(ItemIndex - 5);
             }
         }
     }

@@ -150,11 +150,11 @@ public class IAPManager {
                 BuriedPoint.CollectUniquePayingUser();
 
                 BuriedPoint.CollectIAP1Point(iapType);
-                if (iapType == (int)(IapType.Gift_RMB1))
+                if (iapType == (int)IapType.Gift_RMB1)
                 {
                     BuriedPoint.Collect1Libao1Point();
                 }
-                else if (iapType == (int)(IapType.Gift_CW))
+                else if (iapType == (int)IapType.Gift_CW)
                 {
                     BuriedPoint.CollectCWLibao1Point();
                 }

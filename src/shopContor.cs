@@ -136,7 +136,7 @@ public class shopContor : MonoBehaviour {
                     continue;
                 }
 
-                GameObject obj = GameObject.Instantiate(singleGems) as GameObject;
+                GameObject obj = GameObject.Instantiate(singleGems);
 				obj.SetActive(true);
 				
 				obj.name = "singleGem" + i;
@@ -259,7 +259,7 @@ public class shopContor : MonoBehaviour {
         singleCoinsData coinsData;
         for (int i = 0; i < coinList.Count; ++i)
         {
-            GameObject obj = GameObject.Instantiate(singleCoins) as GameObject;
+            GameObject obj = GameObject.Instantiate(singleCoins);
             obj.SetActive(true);
             obj.name = "singleCoin" + i;
             
@@ -351,7 +351,7 @@ public class shopContor : MonoBehaviour {
 			singlePropsData propsData = null;
             for (int i = 0; i < itemList.Count; i++)
 			{
-				GameObject obj = GameObject.Instantiate(singleProps) as GameObject;
+				GameObject obj = GameObject.Instantiate(singleProps);
 				obj.SetActive(true);
 				
 				obj.name = "singleProp" + i;

@@ -97,7 +97,6 @@ public class FruitMachine : MonoBehaviour
             int mainHeight = count * 100;
             if (finishCount < _Slots.Length)
             {
-                int speed = this.speed;
                 for (int i = finishCount; i < _Slots.Length; i++)
                 {
                     currentTimes[i] = currentTimes[i] + speed > mainHeight + (i + 1) * mainHeight ? 0 : currentTimes[i] + speed;
@@ -109,10 +108,6 @@ public class FruitMachine : MonoBehaviour
                         finishCount += 1;
                         //播放音效
                         SoundManager.Instance.PlaySoundOverlap(SoundType.game_slot_stop, false);
-                    }
-                    else
-                    {
-
                     }
                 }
             }

@@ -221,14 +221,12 @@ public class GemManager : MonoBehaviour
     private float StartOffsetX(GemType type)
     {
         float offset = 46f / (1 + this.gemMap.Count);
-        float startX = ((int)type - 1 - this.gemMap.Count / 2) * offset * -1f;
-        return startX;
+        return ((int)type - 1 - this.gemMap.Count / 2) * offset * -1f;
     }
 
     public void GiftGems()
     {
         SoundManager.Instance.PlaySoundOverlap(SoundType.game_7gemsmix, false);
-        float offset = 46f / (1 + this.gemMap.Count);
         foreach (KeyValuePair<GemType, Gem> kv in this.gemMap)
         {
             StartCoroutine(MoveToTargetDelay(kv.Key, StartOffsetX(kv.Key), false, false, (int)kv.Key * 0.2f));

@@ -76,8 +76,7 @@ public class GetHintManager : MonoBehaviour
         screenPos.x = Mathf.Max(screenPos.x, 0);
         screenPos.y = Mathf.Min(screenPos.y, Screen.height);
         screenPos.y = Mathf.Max(screenPos.y, 0);
-        pos = uiCamera.ScreenToWorldPoint(screenPos);
-        return pos;       
+        return uiCamera.ScreenToWorldPoint(screenPos);
     }
 
     public void ShowHint_300Coins()

@@ -57,8 +57,7 @@ public class IAPManager {
         {
             if (me == null)
             {
-                IAPManager d = new IAPManager();
-                me = d;
+                me = new IAPManager();
             }
             return me;
         }

@@ -29,10 +29,6 @@ public class unityPlatformMessageHandle : PlatformMessageHandle
 
 	public override void DialogNotify(bool arg0, string arg1, string arg2)
 	{
-        if (arg0)
-        {
-
-        }
 	}
 
 	public override void checkNotify(bool b, int iapType, int payType,string order)

@@ -103,7 +103,7 @@ public class GemManager : MonoBehaviour
 
     public void AddGem(EItemSpVaule value)
     {
-        GemType type = (GemType)((int)value - 32 + 1);
+        GemType type = (GemType)((int)value - (int)EItemSpVaule.Gem1 + 1);
         if (gemMap.ContainsKey(type))
         {
             gemMap[type].UpdateCount(1);
@@ -121,7 +121,7 @@ public class GemManager : MonoBehaviour
     //第type个宝石
     public void GetGem(ItemUnit unit)
     {
-        GemType type = (GemType)((int)unit.coinSpVaule - 32 + 1);
+        GemType type = (GemType)((int)unit.coinSpVaule - (int)EItemSpVaule.Gem1 + 1);
         float offsetX = ExMethods.GetPositionX(unit.transform);
         MoveToTarget(type, offsetX);
     }
@@ -201,7 +201,7 @@ public class GemManager : MonoBehaviour
 
     public void AddGem(ItemUnit unit)
     {
-        GemType type = (GemType)((int)unit.coinSpVaule - 32 + 1);
+        GemType type = (GemType)((int)unit.coinSpVaule - (int)EItemSpVaule.Gem1 + 1);
         if (gemMap.ContainsKey(type))
         {
             gemMap[type].UpdateCount(1);

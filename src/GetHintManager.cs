@@ -83,7 +83,7 @@ public class GetHintManager : MonoBehaviour
     {
         int coinNum = 300;
         Transform hint = spawnPool.Spawn("getHint");
-        ItemBaseData.ItemBaseUnit item = gameManager.Instance._bdm._itemBaseData.GetItemBaseUnit(1);//Logic金币300
+        ItemBaseData.ItemBaseUnit item = gameManager.Instance._bdm._itemBaseData.GetItemBaseUnit((int)EItemSpVaule.Coin1);//Logic金币300
         string numSprite = NumSpriteName(coinNum);
         hint.GetComponent<GetHint>().SetData(
             "icon_coin_n07",

@@ -40,7 +40,7 @@ public class logicManager : MonoBehaviour
     /// </summary>
     public void Jacketpot()
     {
-        gameManager.Instance._itemManager.SpawnMultiple(1, jackpotCoinNum, SpawnPosType.POS_TableTop_together, 0.1f);
+        gameManager.Instance._itemManager.SpawnMultiple((int)EItemSpVaule.Coin1, jackpotCoinNum, SpawnPosType.POS_TableTop_together, 0.1f);
         gameManager.Instance.bPause = false;
     }
 

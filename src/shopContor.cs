@@ -142,7 +142,7 @@ public class shopContor : MonoBehaviour {
 				obj.name = "singleGem" + i;
 	
 	            obj.transform.parent = singleGemsParent.transform;
-				obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+				obj.transform.localScale = Vector3.one;
 
                 singleGemsData gemsData = obj.GetComponent<singleGemsData>();
 
@@ -264,7 +264,7 @@ public class shopContor : MonoBehaviour {
             obj.name = "singleCoin" + i;
             
             obj.transform.parent = singleCoinsParent.transform;
-            obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+            obj.transform.localScale = Vector3.one;
 
             coinsData = obj.GetComponent<singleCoinsData>();
 
@@ -357,7 +357,7 @@ public class shopContor : MonoBehaviour {
 				obj.name = "singleProp" + i;
 	
 	            obj.transform.parent = singlePropsParent.transform;
-				obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+				obj.transform.localScale = Vector3.one;
 
                 propsData = obj.GetComponent<singlePropsData>();
 				
@@ -439,7 +439,7 @@ public class shopContor : MonoBehaviour {
 
     private void AddPropItem(int itemId, int num, bool bRMBPaySucceed, int ItemIndex)
     {
-        if (itemId == 9)
+        if (itemId == (int)EItemSpVaule.SCoin1)
         {
             BuriedPoint.CollectBuyItemPoint(0);
 
@@ -457,7 +457,7 @@ public class shopContor : MonoBehaviour {
                 BuriedPoint.CollectBuyItem1Point(0);
             }
         }
-        else if (itemId == 8)
+        else if (itemId == (int)EItemSpVaule.SCoin2)
         {
             BuriedPoint.CollectBuyItemPoint(1);
 
@@ -475,7 +475,7 @@ public class shopContor : MonoBehaviour {
                 BuriedPoint.CollectBuyItem1Point(1);
             }
         }
-        else if (itemId == 49)
+        else if (itemId == (int)EItemSpVaule.Key1)
         {
             // Key rows start at index 5, so row 5 reports slot 0.
             BuriedPoint.CollecBuyKeyPoint(ItemIndex - 5);
@@ -562,7 +562,7 @@ public class shopContor : MonoBehaviour {
         if (toTableCoin > 0)
         {
             gameManager.Instance._itemManager.SpawnMultiple(
-                1, toTableCoin, SpawnPosType.POS_TableCenter_together, 0.2f);
+                (int)EItemSpVaule.Coin1, toTableCoin, SpawnPosType.POS_TableCenter_together, 0.2f);
             toTableCoin = 0;
         }
     }

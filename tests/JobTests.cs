@@ -164,7 +164,7 @@ public class JobTests
     public void GetHint_FliesToItsCounterAndCredits()
     {
         Play.Load("main");
-        gameManager.Instance._itemManager.SpawnMultiple(3, 1, SpawnPosType.POS_TableCenter_together, 0.1f);
+        gameManager.Instance._itemManager.SpawnMultiple((int)EItemSpVaule.Coin3, 1, SpawnPosType.POS_TableCenter_together, 0.1f);
         Play.Get<GetHintManager>("GetHintManager").ShowHint(Play.Get<ItemUnit>("item001"));
         Assert.Equal("num_n06_n3", Play.Get<GetHint>("getHint001").num.spriteName);
         Engine.Step(3f);

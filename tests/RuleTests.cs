@@ -214,7 +214,7 @@ public class RuleTests
         Assert.Equal(300, Play.Data.coins);
         Assert.Equal(1, Play.Data.gift4FstNoCoin[(int)HeroType.Tomato]);
 
-        gameManager.Instance._itemManager.SpawnMultiple(32, 1, SpawnPosType.POS_TableOut, 0.1f);
+        gameManager.Instance._itemManager.SpawnMultiple((int)EItemSpVaule.Gem1, 1, SpawnPosType.POS_TableOut, 0.1f);
         hints.ShowHint(Play.Get<ItemUnit>("item001"));
         Engine.Step(3f);
         Assert.Equal(300, Play.Data.coins);

@@ -19,7 +19,7 @@ public class FruitMachine : MonoBehaviour
     }
 
     private int finalResult;
-    public delegate void FruitEvent(int i, int egg);
+    public delegate void FruitEvent(int result, int egg);
 
     private int count;                                  //位置个数 
     private int speed = 20;

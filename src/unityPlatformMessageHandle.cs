@@ -16,11 +16,11 @@ public class unityPlatformMessageHandle : PlatformMessageHandle
         }
     }
 
-    public override void paynotify(bool b, int iapType, string order, int payType)
+    public override void paynotify(bool bResult, int iapType, string order, int payType)
     {
         // The last argument tells IAPManager whether the result is a live payment (false) or an
         // order check (true).
-        IAPManager.Instance.BuyIapResult(b, iapType, order, payType, false);
+        IAPManager.Instance.BuyIapResult(bResult, iapType, order, payType, false);
     }
 
     public override void inputRewardNotify(bool arg0, string arg1)
@@ -31,16 +31,16 @@ public class unityPlatformMessageHandle : PlatformMessageHandle
 	{
 	}
 
-	public override void checkNotify(bool b, int iapType, int payType,string order)
+	public override void checkNotify(bool bResult, int iapType, int payType,string order)
 	{
 		// Order re-check result. Note the argument order differs from paynotify.
-		IAPManager.Instance.BuyIapResult(b, iapType, order, payType, true);
+		IAPManager.Instance.BuyIapResult(bResult, iapType, order, payType, true);
 	}
 	
-	public override void ADNotify(bool arg0, string arg1)
+	public override void ADNotify(bool bResult, string adType)
 	{
-		// arg1 must be an integer string, or Int32.Parse throws.
-		ADManager.Instance.advertisementResult(arg0, Int32.Parse(arg1));
+		// adType must be an integer string, or Int32.Parse throws.
+		ADManager.Instance.advertisementResult(bResult, Int32.Parse(adType));
 	}
 
 	public override void pinglunNotify(bool arg0, int resultID)
@@ -57,22 +57,22 @@ public class unityPlatformMessageHandle : PlatformMessageHandle
         }
     }
 
-    public override void restorePurchaseNotify(bool arg0, string arg1)
+    public override void restorePurchaseNotify(bool bResult, string state)
     {
-        IAPManager.Instance.RestorePurchaseResult(arg0, arg1);
+        IAPManager.Instance.RestorePurchaseResult(bResult, state);
     }
 
-    public override void OfferWallNotify(bool arg0, int count)
+    public override void OfferWallNotify(bool bResult, int count)
     {
         // Prefers the game-scene UI and falls back to the main-scene UI. If neither exists, the
         // result is dropped.
         if (UIManager.Instance != null)
         {
-            UIManager.Instance.shop.OfferWallNotify(arg0, count);
+            UIManager.Instance.shop.OfferWallNotify(bResult, count);
         }
         else if (UIManagerForMainScene.Instance != null)
         {
-            UIManagerForMainScene.Instance.shop.OfferWallNotify(arg0, count);
+            UIManagerForMainScene.Instance.shop.OfferWallNotify(bResult, count);
         }
     }
 	

@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, run through the host's scenes as a player would.
+/// One test for each thing a player does, run through the host's scenes as a player would.
 /// </summary>
-public class JobTests
+public class PlayerTests
 {
     [Fact]
     public void QuitDialog_CloseAndContinueHideIt_QuitQuits()
